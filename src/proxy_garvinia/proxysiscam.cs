@@ -367,11 +367,11 @@ namespace proxy_garvinia
 	public class GeracaoNFSeResponse {
 		
 		/// <remarks/>
-		[global::System.Xml.Serialization.XmlElementAttribute("ListaDadosNFSeInfo", typeof(ListaDadosNFSeInfo))]
+		[global::System.Xml.Serialization.XmlArrayItemAttribute("DadosNFSe", IsNullable=false)]
 		public DadosNFSeInfo[] ListaDadosNFSeInfo;
 		
 		/// <remarks/>
-		[global::System.Xml.Serialization.XmlElementAttribute("ListaMensagemRetorno", typeof(ListaMensagemRetorno))]
+		[global::System.Xml.Serialization.XmlArrayItemAttribute("MensagemRetorno", IsNullable=false)]
 		public MensagemRetorno[] ListaMensagemRetorno;
 	}
 	
