@@ -104,6 +104,20 @@ namespace tests
         }
 
         [Fact]
+        public void ConsultarLoteRpsDeNotaQueOServicoNaoTemDaSituacao3()
+        {
+            Directory.CreateDirectory("lotes");
+            File.WriteAllText("lotes\\11222333000181.299.A", "999999");
+            BeltaroConsultarLoteRpsEnvio envio = Exemplo.Le<BeltaroConsultarLoteRpsEnvio>("ConsultarLoteRps");
+            envio.ConsultarLoteRpsEnvio.Protocolo = "299.A";
+            string resposta = "";
+            plugin.BeltaroConsultarLoteRps(envio, url, null, ref resposta);
+
+            Assert.Equal("3", Exemplo.Valor(resposta, "Situacao"));
+            Assert.NotNull(Exemplo.Valor(resposta, "Mensagem"));
+        }
+
+        [Fact]
         public void ConsultarNfseRpsDoRps()
         {
             string numero = Exemplo.Valor(Emite("204"), "NumeroLote");

@@ -530,6 +530,7 @@ namespace plugins
             if(url.ToLower().StartsWith("https"))
             {
                 httpWebRequest.ClientCertificates.Add(certificado);
+                httpWebRequest.ServerCertificateValidationCallback = ValidaCertificado;
             }
 
             httpWebRequest.Method = "POST";
