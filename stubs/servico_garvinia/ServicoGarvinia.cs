@@ -1,7 +1,6 @@
 // Replaces the Garvinia municipality's NFS-e web service (SOAP 1.1 on http://127.0.0.1:<port>/, no authentication) so that the plug-in runs and is tested here.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
