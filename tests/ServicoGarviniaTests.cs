@@ -79,6 +79,17 @@ namespace tests
         }
 
         [Fact]
+        public void EnviarLoteRpsDeTomadorSemContatoEmiteNFSe()
+        {
+            BeltaroEnviarLoteRpsEnvio envio = Envio("207", 1000.50m);
+            envio.EnviarLoteRpsEnvio.LoteRps.ListaRps[0].InfDeclaracaoPrestacaoServico.Tomador.Contato = null;
+            string resposta = "";
+            plugin.BeltaroEnviarLoteRps(envio, url, null, ref resposta);
+
+            Assert.Equal("207.A", Exemplo.Valor(resposta, "Protocolo"));
+        }
+
+        [Fact]
         public void EnviarLoteRpsSemValorTrazMensagemDoServico()
         {
             string resposta = "";

@@ -150,7 +150,7 @@ namespace plugins
                     {
 
                         retornoPref = retornoPref + "<MensagemRetorno><Codigo>" + retorno[i].InnerText + "</Codigo><Mensagem>" +
-                                               mensagem[i].InnerText + "</Mensagem><Correcao>" + correcao[i].InnerText + "</Correcao></MensagemRetorno>";
+                                               mensagem[i].InnerText + "</Mensagem><Correcao>" + (correcao[i] == null ? "" : correcao[i].InnerText) + "</Correcao></MensagemRetorno>";
                         Log.WriteLine("RESP " + retornoPref);
                     }
                     resposta = "<EnviarLoteRpsResposta xmlns=\"http://www.abrasf.org.br/nfse.xsd\"><ListaMensagemRetorno>" + retornoPref +
@@ -365,7 +365,7 @@ namespace plugins
             nfsetipos.tcInfRps infRps = rps.Rps;
             nfsetipos.tcDadosServico iss = rps.Servico;
             nfsetipos.tcDadosTomador tom = rps.Tomador;
-            nfsetipos.tcDadosPrestador prest = orig.ComplementoLote.DadosPrestador;
+            nfsetipos.tcDadosPrestador prest = orig.ComplementoLote == null ? null : orig.ComplementoLote.DadosPrestador;
 
             dest.declaracaoPrestacaoServico = new proxy_garvinia.DeclaracaoPrestacaoServicoInfo();
             dest.declaracaoPrestacaoServico.RPS = new proxy_garvinia.RPSInfo();
@@ -374,7 +374,8 @@ namespace plugins
              dest.declaracaoPrestacaoServico.RPS.RPSDataEmissao = infRps.DataEmissao;
 
             dest.declaracaoPrestacaoServico.dadosPrestador = new proxy_garvinia.DadosPrestadorInfo();
-            dest.declaracaoPrestacaoServico.dadosPrestador.prestadorCMC = orig.ComplementoLote.DadosPrestador.IdentificacaoPrestador.InscricaoMunicipal;
+            if (prest != null)
+                dest.declaracaoPrestacaoServico.dadosPrestador.prestadorCMC = prest.IdentificacaoPrestador.InscricaoMunicipal;
             
             dest.declaracaoPrestacaoServico.dadosTomador = new proxy_garvinia.DadosTomadorInfo();
             int cidadePrest = 0;
@@ -426,7 +427,7 @@ namespace plugins
                 dest.declaracaoPrestacaoServico.dadosTomador.tomadorCEP = tom.Endereco.Cep;
                 dest.declaracaoPrestacaoServico.dadosTomador.tomadorUF = tom.Endereco.Uf;
                 dest.declaracaoPrestacaoServico.dadosTomador.tomadorMunicipio = tom.Endereco.CodigoMunicipio.ToString();
-                dest.declaracaoPrestacaoServico.dadosTomador.tomadorEmail = tom.Contato.Email;
+                dest.declaracaoPrestacaoServico.dadosTomador.tomadorEmail = tom.Contato == null ? null : tom.Contato.Email;
 
                 string pais = "";
 
@@ -470,7 +471,7 @@ namespace plugins
             {
                 if (tom != null)
                 {
-                    if (iss.CodigoMunicipio != prest.Endereco.CodigoMunicipio)
+                    if (iss.CodigoMunicipio != cidadePrest)
                     {
                         if (iss.IssRetido == 1 && iss.CodigoMunicipio == tom.Endereco.CodigoMunicipio)
                         {
@@ -605,7 +606,7 @@ namespace plugins
                                     "<InfDeclaracaoPrestacaoServico>" +
                                     "<Rps>" +
                                      "<IdentificacaoRps>" +
-                                     "<Numero>" + listNumNfse[0].InnerText + "</Numero>" +
+                                     "<Numero>" + vProtocolo[0] + "</Numero>" +
                                      "<Serie>" + serieLote + "</Serie>" +
                                      "<Tipo>1</Tipo>" +
                                      "</IdentificacaoRps>" +
@@ -630,7 +631,7 @@ namespace plugins
                         if (listMensagemRetorno.Count == 0)
                         {
                             listMensagem = "<MensagemRetorno><Codigo>E999</Codigo><Mensagem>Resposta da Prefeitura retornada vazia</Mensagem><Correcao>Verefique se os campos enviados estão com o número corretos de caracteres a ser enviados!</Correcao></MensagemRetorno>";
-
+                            sitLote = "3";
                         }
 
                         XmlNodeList retorno = doc.GetElementsByTagName("Codigo", "*");
@@ -639,7 +640,7 @@ namespace plugins
 
                         for (int i = 0; i < retorno.Count; i++)
                         {
-                            listMensagem = listMensagem + "<MensagemRetorno><Codigo>" + retorno[i].InnerText + "</Codigo><Mensagem>" + mensagem[i].InnerText + "</Mensagem><Correcao>" + correcao[i].InnerText + "</Correcao></MensagemRetorno>";
+                            listMensagem = listMensagem + "<MensagemRetorno><Codigo>" + retorno[i].InnerText + "</Codigo><Mensagem>" + mensagem[i].InnerText + "</Mensagem><Correcao>" + (correcao[i] == null ? "" : correcao[i].InnerText) + "</Correcao></MensagemRetorno>";
                             sitLote = "3";
                             Log.WriteLine("RESP " + listMensagem);
                         }
@@ -751,7 +752,7 @@ namespace plugins
 
                         for (int i = 0; i < retorno.Count; i++)
                         {
-                            listMensagem = listMensagem + "<MensagemRetorno><Codigo>" + retorno[i].InnerText + "</Codigo><Mensagem>" + mensagem[i].InnerText + "</Mensagem><Correcao>" + correcao[i].InnerText + "</Correcao></MensagemRetorno>";
+                            listMensagem = listMensagem + "<MensagemRetorno><Codigo>" + retorno[i].InnerText + "</Codigo><Mensagem>" + mensagem[i].InnerText + "</Mensagem><Correcao>" + (correcao[i] == null ? "" : correcao[i].InnerText) + "</Correcao></MensagemRetorno>";
                             Log.WriteLine("RESP " + listMensagem);
                         }
                     }
@@ -827,8 +828,8 @@ namespace plugins
                 "<InfDeclaracaoPrestacaoServico>" +
                 "<Rps>" +
                  "<IdentificacaoRps>" +
-                 "<Numero>" + listNumNfse[0].InnerText + "</Numero>" +
-                 "<Serie>E</Serie>" +
+                 "<Numero>" + envio.ConsultarNfseRpsEnvio.IdentificacaoRps.Numero + "</Numero>" +
+                 "<Serie>" + envio.ConsultarNfseRpsEnvio.IdentificacaoRps.Serie + "</Serie>" +
                  "<Tipo>1</Tipo>" +
                  "</IdentificacaoRps>" +
                  "<DataEmissao>" + listDataEmissao[0].InnerText + "T00:00:00</DataEmissao>" +
@@ -859,7 +860,7 @@ namespace plugins
 
                         for (int i = 0; i < retorno.Count; i++)
                         {
-                            listMensagem = listMensagem + "<MensagemRetorno><Codigo>" + retorno[i].InnerText + "</Codigo><Mensagem>" + mensagem[i].InnerText + "</Mensagem><Correcao>" + correcao[i].InnerText + "</Correcao></MensagemRetorno>";
+                            listMensagem = listMensagem + "<MensagemRetorno><Codigo>" + retorno[i].InnerText + "</Codigo><Mensagem>" + mensagem[i].InnerText + "</Mensagem><Correcao>" + (correcao[i] == null ? "" : correcao[i].InnerText) + "</Correcao></MensagemRetorno>";
                             Log.WriteLine("RESP " + listMensagem);
                         }
                     }
@@ -904,7 +905,7 @@ namespace plugins
         private decimal ValidaValor(string psValor)
         {
             decimal pdValor = new decimal(0);
-            if (decimal.TryParse(psValor, out pdValor))
+            if (decimal.TryParse(psValor, System.Globalization.NumberStyles.Number, new System.Globalization.CultureInfo("pt-BR"), out pdValor))
             {
                 return pdValor;
             }
