@@ -122,7 +122,7 @@ namespace plugins
 
                     
                     long protocoloRPS = long.Parse(envio.EnviarLoteRpsEnvio.LoteRps.ListaRps[0].InfDeclaracaoPrestacaoServico.Rps.IdentificacaoRps.Numero);
-                    string nomeArq = nomeArq = envio.EnviarLoteRpsEnvio.LoteRps.CpfCnpj.Item + "." + protocoloRPS.ToString() + "." + envio.EnviarLoteRpsEnvio.LoteRps.ListaRps[0].InfDeclaracaoPrestacaoServico.Rps.IdentificacaoRps.Serie;
+                    string nomeArq = envio.EnviarLoteRpsEnvio.LoteRps.CpfCnpj.Item + "." + protocoloRPS.ToString() + "." + envio.EnviarLoteRpsEnvio.LoteRps.ListaRps[0].InfDeclaracaoPrestacaoServico.Rps.IdentificacaoRps.Serie;
                     StreamWriter wLote = new StreamWriter("lotes\\" + nomeArq);
                     wLote.WriteLine(listNfse[0].InnerText);
                     wLote.Close();
@@ -371,7 +371,6 @@ namespace plugins
             dest.declaracaoPrestacaoServico.RPS = new proxy_garvinia.RPSInfo();
             dest.declaracaoPrestacaoServico.RPS.RPSNumero = long.Parse(infRps.IdentificacaoRps.Numero);
             dest.declaracaoPrestacaoServico.RPS.RPSDataEmissao = infRps.DataEmissao;
-             dest.declaracaoPrestacaoServico.RPS.RPSDataEmissao = infRps.DataEmissao;
 
             dest.declaracaoPrestacaoServico.dadosPrestador = new proxy_garvinia.DadosPrestadorInfo();
             if (prest != null)
