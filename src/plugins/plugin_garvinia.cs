@@ -542,7 +542,7 @@ namespace plugins
 
             UTF8Encoding encoding = new UTF8Encoding();
             byte[] soapBytes = encoding.GetBytes(soap);
-            httpWebRequest.ContentLength = (long)soapBytes.Length;
+            httpWebRequest.ContentLength = soapBytes.Length;
             Stream stream = httpWebRequest.GetRequestStream();
             stream.Write(soapBytes, 0, soapBytes.Length);
             stream.Close();
@@ -565,7 +565,7 @@ namespace plugins
 
                 XmlDocument doc = new System.Xml.XmlDocument();
                 doc.XmlResolver = null;
-                XmlNodeList listMensagemRetorno = null; ;
+                XmlNodeList listMensagemRetorno = null;
                 XmlNodeList listDataEmissao = null;
                 XmlNodeList listMesCompetencia = null;
                 XmlNodeList listNumNfse = null;
@@ -682,7 +682,7 @@ namespace plugins
 
                 XmlDocument doc = new System.Xml.XmlDocument();
                 doc.XmlResolver = null;
-                XmlNodeList listMensagemRetorno = null; ;
+                XmlNodeList listMensagemRetorno = null;
                 XmlNodeList listDataEmissao = null;
                 XmlNodeList listMesCompetencia = null;
                 XmlNodeList listNumNfse = null;
@@ -792,7 +792,7 @@ namespace plugins
 
                 XmlDocument doc = new System.Xml.XmlDocument();
                 doc.XmlResolver = null;
-                XmlNodeList listMensagemRetorno = null; ;
+                XmlNodeList listMensagemRetorno = null;
                 XmlNodeList listDataEmissao = null;
                 XmlNodeList listMesCompetencia = null;
                 XmlNodeList listNumNfse = null;
